@@ -144,8 +144,8 @@ public class LightShaftGenerator : MonoBehaviour
 			// rotations replace the cylinder layout.
 			if (CastCone == true) {ConeCast();}
 			
-			// Operator precedence groups this as (CastCone && mesh) || (CastCylinder && !mesh).
-			if (CastCone == true && mesh || CastCylinder == true && !mesh) {Debug.LogError("please remove mesh from slot if mesh cast is not used");}
+			// A cone cast does not use the mesh slot (cylinder with a mesh is refused above).
+			if (CastCone == true && mesh) {Debug.LogError("please remove mesh from slot if mesh cast is not used");}
 
 		}
 	}
@@ -356,10 +356,9 @@ public class LightShaftGenerator : MonoBehaviour
 					}
 				}
 			}
-			// Only the success branch restores the rotation; after a logged error the generator
-			// stays at identity.
-			transform.rotation = rotation;
 		}
+		// The rotation is restored whether or not an error was logged.
+		transform.rotation = rotation;
 	}
 
 	//Quickly clear all childs for setup and cast system
@@ -484,9 +483,8 @@ public class LightShaftGenerator : MonoBehaviour
 	
 			Vector3[] h = mesh.vertices;
 
-			// The loop stops at vertexCount - 1, so the last vertex gets no shaft. A mesh with one
-			// or zero vertices creates none.
-			for(int n = 0; n < mesh.vertexCount-1; n++)
+			// One shaft at every vertex; a mesh with no vertices creates none.
+			for(int n = 0; n < mesh.vertexCount; n++)
 			{
 				// Negating the offset twice gives the parent position plus the scaled vertex:
 				// parent (1, 0, 0), vertex (0, 2, 0) and scale 2 give (1, 4, 0). The generator's
@@ -520,9 +518,9 @@ public class LightShaftGenerator : MonoBehaviour
 	
 				if (SideCast == true) //Alligns mestool to medium depending on angle to mesh
 				{
-					// The target is the negated parent position minus the unscaled vertex, not the
-					// shaft's own position.
-					newShaft.transform.LookAt(-Parent.transform.position - h[n]);
+					// The target is the shaft's position mirrored through the parent, so the shaft
+					// aims through the mesh centre.
+					newShaft.transform.LookAt(Parent.transform.position - h[n] * MeshScale);
 				}
 	
 				// This only logs; the loop still creates the shaft with the rotation it has so

@@ -262,6 +262,7 @@ public class GuitarGameplay : MonoBehaviour {
 			// Update the score, streak, note counts in the gui.
 			UpdateGuiScore();
 			UpdateGuiMultiplier();
+			ShowInGameMenuOnKeypress();
 		}
 		#region Streak Call Popups
 		//STREAK CALL POPUP SET 1
@@ -310,7 +311,7 @@ public class GuitarGameplay : MonoBehaviour {
 			StartCoroutine("StreakPopCall5");
 		}
 		//STREAK CALL POPUP SET 6
-		if(Streak == comboStreakPop[5] && streakPopBools[5] == false && songFinished == false)
+		if(Streak == comboStreakPop[5] && streakPopBools[4] == true && streakPopBools[5] == false && songFinished == false)
 		{
 			for(int i = 0; i < streakPopBools.Length; i++)
 			{
