@@ -228,6 +228,7 @@ namespace UnityEngine
 		/// <summary>Starts the clip, or resumes it where Pause left it.</summary>
 		public void Play()
 		{
+			if (!clip) return;
 			float from = pausedAt > 0 ? pausedAt : 0;
 			pausedAt = -1;
 			startDsp = Engine.dspTime - from;
