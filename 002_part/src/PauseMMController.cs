@@ -79,6 +79,7 @@ public class PauseMMController : MonoBehaviour
 		PlayerPrefs.SetString("_Difficulty", String.Empty);
 		// Coins go back to zero with the purchase keys below.
 		PlayerPrefs.SetInt("_Coins", 0);
+		SongLvlSel.instance.UpdateCoins();
 		PlayerPrefs.SetString("_Character", String.Empty);
 		PlayerPrefs.SetString("_CharOutfit", String.Empty);
 		// Purchase flags are stored as the text "false", not removed, so reads get a string rather

@@ -1129,8 +1129,8 @@ public class SongLvlSel : MonoBehaviour {
     }
 
     /// <summary>
-    /// Unlike the Eri, Sakura and Sensei versions, this one sets the flag but does not write
-    /// "_CharOutfit", so the saved outfit string stays as it was.
+    /// Like the Eri, Sakura and Sensei versions, this one sets the flag and writes "_CharOutfit",
+    /// so the saved outfit string follows the shown model.
     /// </summary>
     public void CharAkaneSet()
 	{
@@ -1169,6 +1169,7 @@ public class SongLvlSel : MonoBehaviour {
 		}
 
 		akaneOutfit [0] = true;
+		PlayerPrefs.SetString ("_CharOutfit", "akaneOutfit[0]");
 
 		CoinSystem.instance.eriCharPurUI [0].GetComponent<UIButton> ().enabled = true;
 		CoinSystem.instance.akaneCharPurUI [0].GetComponent<UIButton> ().enabled = false;
