@@ -61,6 +61,7 @@ namespace UnityEngine
 
 	public class Mesh : Object
 	{
+		public Mesh() { Engine.assets.Add(this); }
 		public Vector3[] vertices = new Vector3[0];
 		public int vertexCount => vertices.Length;
 	}

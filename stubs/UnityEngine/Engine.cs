@@ -256,6 +256,7 @@ namespace UnityEngine
 			components.Clear();
 			coroutines.Clear();
 			pendingDestroy.Clear();
+			assets.Clear();
 			GUI.lastFrame = new List<string>();
 			Print("[scene] " + (requested == name ? name : requested + " = " + name) + " (" + index + ")");
 			loading = true;

@@ -42,7 +42,6 @@ namespace UnityEngine
 			Engine.components.Clear();
 			Engine.coroutines.Clear();
 			Engine.pendingDestroy.Clear();
-			Engine.assets.Clear();
 			Engine.pendingScene = null;
 			Engine.quit = false;
 			Engine.frameCount = 0;
