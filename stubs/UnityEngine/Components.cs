@@ -33,7 +33,6 @@ namespace UnityEngine
 		public void SetColor(string property, Color value) => values[property] = value;
 		public Color GetColor(string property) => values.TryGetValue(property, out var v) ? (Color)v : Color.white;
 		public void SetTextureScale(string property, Vector2 scale) => values[property + ".scale"] = scale;
-		public Vector2 GetTextureScale(string property) => values.TryGetValue(property + ".scale", out var v) ? (Vector2)v : new Vector2(1, 1);
 		public void SetTextureOffset(string property, Vector2 offset) => values[property + ".offset"] = offset;
 		public Vector2 GetTextureOffset(string property) => values.TryGetValue(property + ".offset", out var v) ? (Vector2)v : Vector2.zero;
 	}
@@ -84,7 +83,6 @@ namespace UnityEngine
 		public string state = "Entry";
 		internal readonly SortedDictionary<string, bool> bools = new SortedDictionary<string, bool>(StringComparer.Ordinal);
 		public void SetBool(string name, bool value) => bools[name] = value;
-		public bool GetBool(string name) => bools.TryGetValue(name, out var v) && v;
 		public void Play(string stateName, int layer = -1) => state = stateName;
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo(state);
 	}
@@ -98,10 +96,10 @@ namespace UnityEngine
 
 	public class Rigidbody : Component
 	{
+		/// <summary>Mass and inertia are 1: a force or torque changes the velocity by itself times the step.</summary>
 		public Vector3 velocity, angularVelocity;
-		public float mass = 1;
-		public void AddForce(Vector3 force) => velocity += force / mass * Time.deltaTime;
-		public void AddTorque(Vector3 torque) => angularVelocity += torque / mass * Time.deltaTime;
+		public void AddForce(Vector3 force) => velocity += force * Time.deltaTime;
+		public void AddTorque(Vector3 torque) => angularVelocity += torque * Time.deltaTime;
 
 		internal void Step(float dt)
 		{

@@ -19,7 +19,6 @@ namespace UnityEngine
 		public static bool GetKeyDown(KeyCode key) => down.Contains(key);
 		/// <summary>By Unity's key names: "up", "left", "w", "1", "escape", ...</summary>
 		public static bool GetKey(string name) => GetKey(KeyOfName(name));
-		public static bool GetKeyDown(string name) => GetKeyDown(KeyOfName(name));
 
 		internal static KeyCode KeyOfName(string name)
 		{

@@ -55,7 +55,7 @@ namespace UnityEngine
 			PlayerPrefs.Reload();
 		}
 
-		public static void Load(string scene)
+		static void Load(string scene)
 		{
 			if (Engine.SceneIndex(scene) < 0 && !Engine.sceneNames.ContainsKey(scene))
 				throw new ArgumentException("unknown scene " + scene + "; the scenes: " + string.Join(", ", Engine.scenes.Select(s => s.name)));
@@ -81,7 +81,7 @@ namespace UnityEngine
 			return text.ToString();
 		}
 
-		public static void Frames(int n)
+		static void Frames(int n)
 		{
 			for (int i = 0; i < n && !Engine.quit; i++) Engine.Frame();
 		}

@@ -18,7 +18,6 @@ namespace UnityEngine
 	{
 		public float x, y, z;
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3(float x, float y) : this(x, y, 0) { }
 		public static Vector3 zero => new Vector3(0, 0, 0);
 		public static Vector3 one => new Vector3(1, 1, 1);
 		public static Vector3 up => new Vector3(0, 1, 0);
@@ -188,8 +187,6 @@ namespace UnityEngine
 		internal static System.Random source = new System.Random();
 		/// <summary>Float range, both ends inclusive.</summary>
 		public static float Range(float min, float max) => min + (float)source.NextDouble() * (max - min);
-		/// <summary>Int range, max exclusive.</summary>
-		public static int Range(int min, int max) => max <= min ? min : source.Next(min, max);
 		/// <summary>A uniformly random rotation.</summary>
 		public static Quaternion rotation
 		{

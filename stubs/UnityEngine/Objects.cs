@@ -183,7 +183,6 @@ namespace UnityEngine
 		}
 
 		public int childCount => children.Count;
-		public Transform GetChild(int index) => children[index];
 		/// <summary>Children by index, so a child destroyed during the loop does not break it.</summary>
 		public IEnumerator GetEnumerator()
 		{
@@ -251,6 +250,5 @@ namespace UnityEngine
 		}
 
 		public void LookAt(Vector3 worldPosition) => rotation = Quaternion.LookRotation(worldPosition - position, Vector3.up);
-		public void LookAt(Transform target) => LookAt(target.position);
 	}
 }
