@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -8,13 +7,6 @@ using Xunit;
 public class LightShaftsTests
 {
 	const string Shaft = "\"Generator/NewShaft/Shaft(Clone)\"";
-
-	static Vector3 Numbers(string line, string key)
-	{
-		int at = line.IndexOf(key + "=(") + key.Length + 2;
-		var n = line.Substring(at, line.IndexOf(')', at) - at).Split(", ").Select(s => float.Parse(s, CultureInfo.InvariantCulture)).ToArray();
-		return new Vector3(n[0], n[1], n[2]);
-	}
 
 	/// <summary>The tree lines of the shafts (two levels below a generator) of that name, in order.</summary>
 	static string[] Shafts(string output, string name = "Shaft(Clone)") =>
@@ -30,10 +22,10 @@ public class LightShaftsTests
 		Assert.Equal(6, shafts.Length);
 		for (int i = 0; i < 6; i++)
 		{
-			Assert.Equal(new Vector3(i % 3, i / 3, 0).ToString(), Numbers(shafts[i], "pos").ToString());
+			Assert.Equal(new Vector3(i % 3, i / 3, 0).ToString(), Scene.Numbers(shafts[i], "pos").ToString());
 			// 60 frames of DynRot's 0.2 degrees of roll; the wall stops the shafts at x 0 and 1 at 5 units.
-			Assert.Equal("(0, 0, 12)", Numbers(shafts[i], "rot").ToString());
-			Assert.Equal(i % 3 == 2 ? "(0.5, 0.5, 30)" : "(0.5, 0.5, 5)", Numbers(shafts[i], "scale").ToString());
+			Assert.Equal("(0, 0, 12)", Scene.Numbers(shafts[i], "rot").ToString());
+			Assert.Equal(i % 3 == 2 ? "(0.5, 0.5, 30)" : "(0.5, 0.5, 5)", Scene.Numbers(shafts[i], "scale").ToString());
 		}
 		Assert.Contains("material=LightShaft (Instance) _ColorWarmt=(1, 1, 1, 1) _Intensity=0.06 _InvFade=3 _MainTex.scale=(1, 0.278)", output);
 		Assert.Contains("layerList=[\"Default\", \"TransparentFX\", \"Ignore Raycast\", \"\", \"Water\", \"UI\", \"\"", output);
@@ -59,7 +51,7 @@ public class LightShaftsTests
 		{
 			// Counting from 1: the nth shaft sits n sixths of a turn round, on the radius of 2.
 			double theta = (i + 1) * Math.PI / 3;
-			var pos = Numbers(shafts[i], "pos");
+			var pos = Scene.Numbers(shafts[i], "pos");
 			Assert.Equal(2 * Math.Cos(theta), pos.x, 3);
 			Assert.Equal(2 * Math.Sin(theta), pos.y, 3);
 			Assert.Equal(0, pos.z);
@@ -67,7 +59,7 @@ public class LightShaftsTests
 
 		shafts = Shafts(Scene.Play("lightshafts", "set Generator LightShaftGenerator.CastCone true", "frames 1", "tree Generator"));
 		Assert.Equal(6, shafts.Length);
-		Assert.All(shafts, s => Assert.Equal("(0, 0, 0)", Numbers(s, "pos").ToString()));
+		Assert.All(shafts, s => Assert.Equal("(0, 0, 0)", Scene.Numbers(s, "pos").ToString()));
 	}
 
 	[Fact]
@@ -76,15 +68,15 @@ public class LightShaftsTests
 		var output = Scene.Play("lightshafts", "frames 1", "tree MeshGenerator");
 		Assert.DoesNotContain("[error]", output);
 		// The quad's corners at MeshScale 2 about the generator at (10, 0, 10).
-		Assert.Equal("(9, -1, 10)", Numbers(Shafts(output, "0").Single(), "pos").ToString());
-		Assert.Equal("(11, -1, 10)", Numbers(Shafts(output, "1").Single(), "pos").ToString());
-		Assert.Equal("(9, 1, 10)", Numbers(Shafts(output, "2").Single(), "pos").ToString());
-		Assert.Equal("(11, 1, 10)", Numbers(Shafts(output, "3").Single(), "pos").ToString());
+		Assert.Equal("(9, -1, 10)", Scene.Numbers(Shafts(output, "0").Single(), "pos").ToString());
+		Assert.Equal("(11, -1, 10)", Scene.Numbers(Shafts(output, "1").Single(), "pos").ToString());
+		Assert.Equal("(9, 1, 10)", Scene.Numbers(Shafts(output, "2").Single(), "pos").ToString());
+		Assert.Equal("(11, 1, 10)", Scene.Numbers(Shafts(output, "3").Single(), "pos").ToString());
 
 		// With a random up angle the side cast's aim keeps its heading: across to the opposite corner.
 		output = Scene.Play("lightshafts", "set MeshGenerator LightShaftGenerator.RandomUpAngle true", "frames 1", "tree MeshGenerator");
-		Assert.Equal(90, Numbers(Shafts(output, "0").Single(), "rot").y, 1);
-		Assert.Equal(270, Numbers(Shafts(output, "1").Single(), "rot").y, 1);
+		Assert.Equal(90, Scene.Numbers(Shafts(output, "0").Single(), "rot").y, 1);
+		Assert.Equal(270, Scene.Numbers(Shafts(output, "1").Single(), "rot").y, 1);
 	}
 
 	[Fact]
@@ -145,12 +137,12 @@ public class LightShaftsTests
 		// Static shafts keep their first length; with SourceRange open space ends at the light's range.
 		var shafts = Shafts(Scene.Play("lightshafts", "set Generator LightShaftGenerator.StaticLightShafts true", "set Generator LightShaftGenerator.SourceRange true",
 			"wait 0.1", "set Wall Transform.localPosition 0.5,0.5,3.5", "wait 0.1", "tree Generator"));
-		Assert.Equal("(0.5, 0.5, 5)", Numbers(shafts[0], "scale").ToString());
-		Assert.Equal("(0.5, 0.5, 12)", Numbers(shafts[2], "scale").ToString());
+		Assert.Equal("(0.5, 0.5, 5)", Scene.Numbers(shafts[0], "scale").ToString());
+		Assert.Equal("(0.5, 0.5, 12)", Scene.Numbers(shafts[2], "scale").ToString());
 
 		// A wall off the hit layers does not stop them.
 		shafts = Shafts(Scene.Play("lightshafts", "set Generator LightShaftGenerator.hitLayer 2", "wait 0.1", "tree Generator"));
-		Assert.All(shafts, s => Assert.Equal("(0.5, 0.5, 30)", Numbers(s, "scale").ToString()));
+		Assert.All(shafts, s => Assert.Equal("(0.5, 0.5, 30)", Scene.Numbers(s, "scale").ToString()));
 	}
 
 	[Fact]
@@ -171,10 +163,10 @@ public class LightShaftsTests
 	{
 		// The camera at (0, 1, -10): straight above the first shaft's length, off to the left of the third.
 		var shafts = Shafts(Scene.Play("lightshafts", "set Generator LightShaftGenerator.billBoardOn true", "set Generator LightShaftGenerator.offset 30", "frames 3", "tree Generator"));
-		Assert.Equal("(0, 0, 30)", Numbers(shafts[0], "rot").ToString());
-		Assert.Equal(Math.Atan2(2, 1) * 180 / Math.PI + 30, Numbers(shafts[2], "rot").z, 2);
+		Assert.Equal("(0, 0, 30)", Scene.Numbers(shafts[0], "rot").ToString());
+		Assert.Equal(Math.Atan2(2, 1) * 180 / Math.PI + 30, Scene.Numbers(shafts[2], "rot").z, 2);
 
 		shafts = Shafts(Scene.Play("lightshafts", "set Generator LightShaftGenerator.billBoardOn true", "set Generator LightShaftGenerator.inverseBillboard true", "frames 3", "tree Generator"));
-		Assert.Equal("(0, 0, 180)", Numbers(shafts[0], "rot").ToString());
+		Assert.Equal("(0, 0, 180)", Scene.Numbers(shafts[0], "rot").ToString());
 	}
 }

@@ -1,18 +1,9 @@
-using System.Globalization;
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
 /// <summary>Part 001's demo scripts, through the example's samples scene.</summary>
 public class SamplesTests
 {
-	static Vector3 Numbers(string line, string key)
-	{
-		int at = line.IndexOf(key + "=(") + key.Length + 2;
-		var n = line.Substring(at, line.IndexOf(')', at) - at).Split(", ").Select(s => float.Parse(s, CultureInfo.InvariantCulture)).ToArray();
-		return new Vector3(n[0], n[1], n[2]);
-	}
-
 	[Fact]
 	public void KeysOneToEightLoadBuildIndicesZeroToSeven()
 	{
@@ -34,8 +25,8 @@ public class SamplesTests
 	{
 		var output = Scene.Play("samples", "wait 1", "show \"Main Camera\"");
 		var line = Scene.Line(output, "Main Camera");
-		Vector3 pos = Numbers(line, "pos");
-		Assert.Equal(25, Numbers(line, "rot").y, 1);
+		Vector3 pos = Scene.Numbers(line, "pos");
+		Assert.Equal(25, Scene.Numbers(line, "rot").y, 1);
 		Assert.Equal(new Vector3(0, 2, -10).magnitude, pos.magnitude, 3);
 		Assert.Equal(-10 * Mathf.Sin(25 * Mathf.PI / 180), pos.x, 2);
 	}
@@ -46,14 +37,14 @@ public class SamplesTests
 		// The spinner stands turned 90 degrees about Y: its own X axis is the world's -Z.
 		var local = Scene.Line(Scene.Play("samples", "wait 0.5", "show Spinner"), "Spinner");
 		var world = Scene.Line(Scene.Play("samples", "set Spinner Red_rotateThis.local false", "wait 0.5", "show Spinner"), "Spinner");
-		Assert.Equal("(45, 90, 0)", Numbers(local, "rot").ToString());
-		Assert.Equal("(0, 90, 45)", Numbers(world, "rot").ToString());
+		Assert.Equal("(45, 90, 0)", Scene.Numbers(local, "rot").ToString());
+		Assert.Equal("(0, 90, 45)", Scene.Numbers(world, "rot").ToString());
 	}
 
 	[Fact]
 	public void TumblerStartsAtARandomYaw()
 	{
-		var rot = Numbers(Scene.Line(Scene.Play("samples", "frames 1", "show Tumbler"), "Tumbler"), "rot");
+		var rot = Scene.Numbers(Scene.Line(Scene.Play("samples", "frames 1", "show Tumbler"), "Tumbler"), "rot");
 		Assert.Equal(0, rot.x);
 		Assert.Equal(0, rot.z);
 		Assert.InRange(rot.y, 0, 360);
@@ -70,11 +61,11 @@ public class SamplesTests
 	[Fact]
 	public void DuckMovesAndTurnsWithKeysTouchAndTilt()
 	{
-		Assert.True(Numbers(Scene.Line(Scene.Play("samples", "press W", "wait 0.5", "show Duck"), "Duck"), "pos").z > 0);
-		Assert.True(Numbers(Scene.Line(Scene.Play("samples", "press S", "wait 0.5", "show Duck"), "Duck"), "pos").z < 0);
-		Assert.True(Numbers(Scene.Line(Scene.Play("samples", "touches 1", "wait 0.5", "show Duck"), "Duck"), "pos").z > 0);
-		Assert.InRange(Numbers(Scene.Line(Scene.Play("samples", "press D", "wait 0.2", "show Duck"), "Duck"), "rot").y, 1, 180);
-		Assert.InRange(Numbers(Scene.Line(Scene.Play("samples", "press A", "wait 0.2", "show Duck"), "Duck"), "rot").y, 180, 359);
-		Assert.InRange(Numbers(Scene.Line(Scene.Play("samples", "tilt 0 1 0", "wait 0.2", "show Duck"), "Duck"), "rot").y, 180, 359);
+		Assert.True(Scene.Numbers(Scene.Line(Scene.Play("samples", "press W", "wait 0.5", "show Duck"), "Duck"), "pos").z > 0);
+		Assert.True(Scene.Numbers(Scene.Line(Scene.Play("samples", "press S", "wait 0.5", "show Duck"), "Duck"), "pos").z < 0);
+		Assert.True(Scene.Numbers(Scene.Line(Scene.Play("samples", "touches 1", "wait 0.5", "show Duck"), "Duck"), "pos").z > 0);
+		Assert.InRange(Scene.Numbers(Scene.Line(Scene.Play("samples", "press D", "wait 0.2", "show Duck"), "Duck"), "rot").y, 1, 180);
+		Assert.InRange(Scene.Numbers(Scene.Line(Scene.Play("samples", "press A", "wait 0.2", "show Duck"), "Duck"), "rot").y, 180, 359);
+		Assert.InRange(Scene.Numbers(Scene.Line(Scene.Play("samples", "tilt 0 1 0", "wait 0.2", "show Duck"), "Duck"), "rot").y, 180, 359);
 	}
 }

@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.Linq;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -23,6 +25,14 @@ static class Scene
 
 	/// <summary>Saved prefs (lines "string|int TAB key TAB value") that the next Play starts from.</summary>
 	public static string Prefs;
+
+	/// <summary>The vector printed as key=(x, y, z) in a host line.</summary>
+	public static Vector3 Numbers(string line, string key)
+	{
+		int at = line.IndexOf(key + "=(") + key.Length + 2;
+		var n = line.Substring(at, line.IndexOf(')', at) - at).Split(", ").Select(s => float.Parse(s, CultureInfo.InvariantCulture)).ToArray();
+		return new Vector3(n[0], n[1], n[2]);
+	}
 
 	/// <summary>The line of the output that starts with start (after spaces), or fails.</summary>
 	public static string Line(string output, string start)
