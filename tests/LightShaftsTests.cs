@@ -38,6 +38,10 @@ public class LightShaftsTests
 		var output = Scene.Play("lightshafts", "frames 1", "set Generator LightShaftGenerator.ShaftRow 2,1,1", "call Generator LightShaftGenerator.Start", "tree Generator");
 		Assert.Single(output.Split('\n'), l => l.Trim().StartsWith("NewShaft "));
 		Assert.Equal(2, Shafts(output).Length);
+
+		// Two groups of old shafts are both cleared.
+		output = Scene.Play("lightshafts", "frames 1", "call Generator LightShaftGenerator.CastSystem", "call Generator LightShaftGenerator.Start", "tree Generator");
+		Assert.Single(output.Split('\n'), l => l.Trim().StartsWith("NewShaft "));
 	}
 
 	[Fact]

@@ -101,10 +101,8 @@ public class LightShaftGenerator : MonoBehaviour
 
 	public void Awake()
 	{
-	    // With an empty list the camera tagged MainCamera is added; FindWithTag returns null when
-	    // no object has that tag, and the GetComponent call then throws before any sort mode is
-	    // set.
-	    if (cam.Count <= 0) cam.Add(GameObject.FindWithTag("MainCamera").GetComponent<Camera>());
+	    // With an empty list the camera tagged MainCamera is added, when the scene has one.
+	    if (cam.Count <= 0 && GameObject.FindWithTag("MainCamera")) cam.Add(GameObject.FindWithTag("MainCamera").GetComponent<Camera>());
         // Loops though all cameras and applies transparency mode if they are not empty
 		foreach (Camera i in cam)
 		{
@@ -364,14 +362,14 @@ public class LightShaftGenerator : MonoBehaviour
 	//Quickly clear all childs for setup and cast system
 	public virtual void DeleteOldShafts()
 	{
-		// Children are destroyed while the loop walks the transform, which changes the child list
-		// it is iterating.
+		// Children are destroyed from the last one back, so each removal leaves the indices still to
+		// be visited in place.
 		int childs = transform.childCount;
 		if (childs >= 1)
 		{
-			foreach (Transform shaft in transform)
+			for (int i = childs - 1; i >= 0; i--)
 			{
-				DestroyImmediate(shaft.gameObject, false);
+				DestroyImmediate(transform.GetChild(i).gameObject, false);
  			}
 		}
 	}

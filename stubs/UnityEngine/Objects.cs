@@ -183,6 +183,7 @@ namespace UnityEngine
 		}
 
 		public int childCount => children.Count;
+		public Transform GetChild(int index) => children[index];
 		/// <summary>Children by index, so a child destroyed during the loop does not break it.</summary>
 		public IEnumerator GetEnumerator()
 		{
