@@ -11,8 +11,9 @@
 //   Results (hidden): WinText, SongTitle, CoinsWon, ScoreResult, NotesResult, StreakResult.
 //   PauseBack (hidden) with PausePopup, whose ResumeButton has GamePause.
 // Charts: 60 BPM; song s, difficulty d (chart 4s + d) has 2 + d notes at beats 3, 4, 5, ... in
-// lanes s, s + 1, ... (mod 4), the last held one beat. The song starts 1 s after the scene, so a note
-// of beat T is in the hit zone T seconds after the scene starts. Each clip lasts 8 s.
+// lanes s, s + 1, ... (mod 4), the last held one beat (on Insane the last two, so that their holds
+// overlap). The song starts 1 s after the scene, so a note of beat T is in the hit zone T seconds
+// after the scene starts. Each clip lasts 8 s.
 // Not read by the code and left empty: GuitarGameplay.notesGO.
 using UnityEngine;
 using UnityEngine.UI;
@@ -104,7 +105,7 @@ public static partial class Scenes
 			{
 				var chart = new SongData { BeatsPerMinute = 60 };
 				for (int k = 0; k < 2 + d; k++)
-					chart.Notes.Add(new Note { Time = 3 + k, StringIndex = (s + k) % 4, Length = k == 1 + d ? 1 : 0 });
+					chart.Notes.Add(new Note { Time = 3 + k, StringIndex = (s + k) % 4, Length = k == 1 + d || k == 3 ? 1 : 0 });
 				songHandler.songs[4 * s + d] = chart;
 			}
 		songHandler.songAudios = new[] { Silence("SongAudio0", 8), Silence("SongAudio1", 8), Silence("SongAudio2", 8) };

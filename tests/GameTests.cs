@@ -131,6 +131,12 @@ public class GameTests
 		var tapped = Scene.Play("game", "wait 4", "tap S", "wait 1.5", "show ScoreLabel");
 		Assert.Equal(new[] { "20" }, Texts(held, "ScoreLabel"));
 		Assert.Equal(new[] { "10" }, Texts(tapped, "ScoreLabel"));
+
+		// Insane: F held from beat 6 ends at frame 421 while A, held from beat 7 at frame 410, goes on.
+		Scene.Prefs = Saved("Game", "Insane");
+		var overlap = Scene.Play("game", "frames 360", "press F", "frames 50", "press A", "frames 15", "show ButtonTrail4", "show ButtonTrail1");
+		Assert.Contains("ButtonTrail4 active=False", overlap);
+		Assert.Contains("ButtonTrail1 active=True", overlap);
 	}
 
 	[Fact]

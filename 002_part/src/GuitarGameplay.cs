@@ -266,7 +266,7 @@ public class GuitarGameplay : MonoBehaviour {
 		}
 		#region Streak Call Popups
 		//STREAK CALL POPUP SET 1
-		if(Streak == comboStreakPop[0] && streakPopBools[0] == false && songFinished == false)
+		if(Streak == comboStreakPop[0] && streakPopBools[0] == false && streakPop.activeSelf == false && songFinished == false)
 		{
 			for(int i = 0; i < streakPopBools.Length; i++)
 			{
@@ -644,7 +644,7 @@ public class GuitarGameplay : MonoBehaviour {
 		yield return new WaitForSeconds(MyMath.BeatsToSeconds(1, Player.Song.BeatsPerMinute));
 		StartCoroutine(DisplayText("1", 1));
 		yield return new WaitForSeconds(MyMath.BeatsToSeconds(1, Player.Song.BeatsPerMinute));
-		StartCoroutine(DisplayText("Go", MyMath.BeatsToSeconds(1.5f, Player.Song.BeatsPerMinute), MyMath.BeatsToSeconds(1, Player.Song.BeatsPerMinute)));
+		StartCoroutine(DisplayText("Go", 1.5f, 1));
 	}
 	
 	protected void StopCountdown()
@@ -840,22 +840,22 @@ public class GuitarGameplay : MonoBehaviour {
 		ControlInput.GetStringButton(note.StringIndex).transform.Find ("Sparks").GetComponent<ParticleEmitter>().GetComponent<Renderer>().enabled = false;
 		//Trail part tasks
 
-		if(buttonChecks[0] = true)
+		if(buttonChecks[0] == true && ControlInput.GetStringButton(note.StringIndex).transform.name == "StringButton1")
 		{
 			buttonTrail1.SetActive(false);
 			buttonChecks[0] = false;
 		}
-		if(buttonChecks[1] = true)
+		if(buttonChecks[1] == true && ControlInput.GetStringButton(note.StringIndex).transform.name == "StringButton2")
 		{
 			buttonTrail2.SetActive(false);
 			buttonChecks[1] = false;
 		}
-		if(buttonChecks[2] = true)
+		if(buttonChecks[2] == true && ControlInput.GetStringButton(note.StringIndex).transform.name == "StringButton3")
 		{
 			buttonTrail3.SetActive(false);
 			buttonChecks[2] = false;
 		}
-		if(buttonChecks[3] = true)
+		if(buttonChecks[3] == true && ControlInput.GetStringButton(note.StringIndex).transform.name == "StringButton4")
 		{
 			buttonTrail4.SetActive(false);
 			buttonChecks[3] = false;
@@ -1017,9 +1017,10 @@ public class GuitarGameplay : MonoBehaviour {
 		}
 
 		// Multiplier n maps to multiShakes[n - 2] and shakeChecks[n - 2]. Setting only one entry
-		// tells MultiShake which block to run. MultiShake sets the shakeChecks entry after 0.2 s,
-		// so each level shakes once until the multiplier drops back to 1.
-		if(Multiplier == 2 && shakeChecks[0] == false)
+		// tells MultiShake which block to run, and starts it once a level: MultiShake sets the
+		// shakeChecks entry only after 0.2 s. Each level shakes once until the multiplier drops
+		// back to 1.
+		if(Multiplier == 2 && shakeChecks[0] == false && multiShakes[0] == false)
 		{
 			for(int i = 0; i < multiShakes.Length; i++)
 			{
@@ -1029,7 +1030,7 @@ public class GuitarGameplay : MonoBehaviour {
 			StartCoroutine("MultiShake");
 		}
 
-		if(Multiplier == 3 && shakeChecks[1] == false)
+		if(Multiplier == 3 && shakeChecks[1] == false && multiShakes[1] == false)
 		{
 			for(int i = 0; i < multiShakes.Length; i++)
 			{
@@ -1039,7 +1040,7 @@ public class GuitarGameplay : MonoBehaviour {
 			StartCoroutine("MultiShake");
 		}
 
-		if(Multiplier == 4 && shakeChecks[2] == false)
+		if(Multiplier == 4 && shakeChecks[2] == false && multiShakes[2] == false)
 		{
 			for(int i = 0; i < multiShakes.Length; i++)
 			{
@@ -1049,7 +1050,7 @@ public class GuitarGameplay : MonoBehaviour {
 			StartCoroutine("MultiShake");
 		}
 
-		if(Multiplier == 5 && shakeChecks[3] == false)
+		if(Multiplier == 5 && shakeChecks[3] == false && multiShakes[3] == false)
 		{
 			for(int i = 0; i < multiShakes.Length; i++)
 			{
@@ -1059,7 +1060,7 @@ public class GuitarGameplay : MonoBehaviour {
 			StartCoroutine("MultiShake");
 		}
 
-		if(Multiplier == 6 && shakeChecks[4] == false)
+		if(Multiplier == 6 && shakeChecks[4] == false && multiShakes[4] == false)
 		{
 			for(int i = 0; i < multiShakes.Length; i++)
 			{
@@ -1069,7 +1070,7 @@ public class GuitarGameplay : MonoBehaviour {
 			StartCoroutine("MultiShake");
 		}
 
-		if(Multiplier == 7 && shakeChecks[5] == false)
+		if(Multiplier == 7 && shakeChecks[5] == false && multiShakes[5] == false)
 		{
 			for(int i = 0; i < multiShakes.Length; i++)
 			{
@@ -1079,7 +1080,7 @@ public class GuitarGameplay : MonoBehaviour {
 			StartCoroutine("MultiShake");
 		}
 
-		if(Multiplier == 8 && shakeChecks[6] == false)
+		if(Multiplier == 8 && shakeChecks[6] == false && multiShakes[6] == false)
 		{
 			for(int i = 0; i < multiShakes.Length; i++)
 			{
@@ -1089,7 +1090,7 @@ public class GuitarGameplay : MonoBehaviour {
 			StartCoroutine("MultiShake");
 		}
 
-		if(Multiplier == 9 && shakeChecks[7] == false)
+		if(Multiplier == 9 && shakeChecks[7] == false && multiShakes[7] == false)
 		{
 			for(int i = 0; i < multiShakes.Length; i++)
 			{
@@ -1099,7 +1100,7 @@ public class GuitarGameplay : MonoBehaviour {
 			StartCoroutine("MultiShake");
 		}
 
-		if(Multiplier == 10 && shakeChecks[8] == false)
+		if(Multiplier == 10 && shakeChecks[8] == false && multiShakes[8] == false)
 		{
 			for(int i = 0; i < multiShakes.Length; i++)
 			{
@@ -1109,7 +1110,7 @@ public class GuitarGameplay : MonoBehaviour {
 			StartCoroutine("MultiShake");
 		}
 
-		if(Multiplier == 11 && shakeChecks[9] == false)
+		if(Multiplier == 11 && shakeChecks[9] == false && multiShakes[9] == false)
 		{
 			for(int i = 0; i < multiShakes.Length; i++)
 			{
@@ -1119,7 +1120,7 @@ public class GuitarGameplay : MonoBehaviour {
 			StartCoroutine("MultiShake");
 		}
 
-		if(Multiplier == 12 && shakeChecks[10] == false)
+		if(Multiplier == 12 && shakeChecks[10] == false && multiShakes[10] == false)
 		{
 			for(int i = 0; i < multiShakes.Length; i++)
 			{
@@ -1129,7 +1130,7 @@ public class GuitarGameplay : MonoBehaviour {
 			StartCoroutine("MultiShake");
 		}
 
-		if(Multiplier == 13 && shakeChecks[11] == false)
+		if(Multiplier == 13 && shakeChecks[11] == false && multiShakes[11] == false)
 		{
 			for(int i = 0; i < multiShakes.Length; i++)
 			{
@@ -1139,7 +1140,7 @@ public class GuitarGameplay : MonoBehaviour {
 			StartCoroutine("MultiShake");
 		}
 
-		if(Multiplier == 14 && shakeChecks[12] == false)
+		if(Multiplier == 14 && shakeChecks[12] == false && multiShakes[12] == false)
 		{
 			for(int i = 0; i < multiShakes.Length; i++)
 			{
@@ -1149,7 +1150,7 @@ public class GuitarGameplay : MonoBehaviour {
 			StartCoroutine("MultiShake");
 		}
 
-		if(Multiplier == 15 && shakeChecks[13] == false)
+		if(Multiplier == 15 && shakeChecks[13] == false && multiShakes[13] == false)
 		{
 			for(int i = 0; i < multiShakes.Length; i++)
 			{
@@ -1159,7 +1160,7 @@ public class GuitarGameplay : MonoBehaviour {
 			StartCoroutine("MultiShake");
 		}
 
-		if(Multiplier == 16 && shakeChecks[14] == false)
+		if(Multiplier == 16 && shakeChecks[14] == false && multiShakes[14] == false)
 		{
 			for(int i = 0; i < multiShakes.Length; i++)
 			{
@@ -1169,7 +1170,7 @@ public class GuitarGameplay : MonoBehaviour {
 			StartCoroutine("MultiShake");
 		}
 
-		if(Multiplier == 17 && shakeChecks[15] == false)
+		if(Multiplier == 17 && shakeChecks[15] == false && multiShakes[15] == false)
 		{
 			for(int i = 0; i < multiShakes.Length; i++)
 			{
@@ -1179,7 +1180,7 @@ public class GuitarGameplay : MonoBehaviour {
 			StartCoroutine("MultiShake");
 		}
 
-		if(Multiplier == 18 && shakeChecks[16] == false)
+		if(Multiplier == 18 && shakeChecks[16] == false && multiShakes[16] == false)
 		{
 			for(int i = 0; i < multiShakes.Length; i++)
 			{
@@ -1189,7 +1190,7 @@ public class GuitarGameplay : MonoBehaviour {
 			StartCoroutine("MultiShake");
 		}
 
-		if(Multiplier == 19 && shakeChecks[17] == false)
+		if(Multiplier == 19 && shakeChecks[17] == false && multiShakes[17] == false)
 		{
 			for(int i = 0; i < multiShakes.Length; i++)
 			{
@@ -1199,7 +1200,7 @@ public class GuitarGameplay : MonoBehaviour {
 			StartCoroutine("MultiShake");
 		}
 
-		if(Multiplier == 20 && shakeChecks[18] == false)
+		if(Multiplier == 20 && shakeChecks[18] == false && multiShakes[18] == false)
 		{
 			for(int i = 0; i < multiShakes.Length; i++)
 			{
