@@ -16,7 +16,7 @@ public class LightShaftGenerator : MonoBehaviour
 	*/
 	public float ShaftIntensity = 0.06f;
 	public bool linearSpace = false;
-	private float lnrSpcAjdust = 2;
+	private float linearSpaceAdjust = 2;
 	public float ShaftFalloff = 18;
 	public Color ShaftColor = new Color(142.0f/255.0f, 174.0f/255.0f, 191.0f/255.0f, 1);
 	public Color ShaftWarmth = new Color(1, 1, 1, 1);
@@ -256,12 +256,12 @@ public class LightShaftGenerator : MonoBehaviour
 						if (CastCylinder == false)
 						{
 							// Set Width random
-							float r4 = UnityEngine.Random.Range(-WidthSpread + (WidthAngle/2), WidthSpread + (WidthAngle/2));
-							newShaft.transform.localEulerAngles = new Vector3 (newShaft.transform.localRotation.eulerAngles.x, r4, newShaft.transform.localRotation.eulerAngles.z);
+							float spreadWidth = UnityEngine.Random.Range(-WidthSpread + (WidthAngle/2), WidthSpread + (WidthAngle/2));
+							newShaft.transform.localEulerAngles = new Vector3 (newShaft.transform.localRotation.eulerAngles.x, spreadWidth, newShaft.transform.localRotation.eulerAngles.z);
 							
 							// Set UpAngle random
-							float r5 = UnityEngine.Random.Range(-UpSpread + (UpAngle/2), UpSpread + (UpAngle/2));
-							newShaft.transform.localEulerAngles = new Vector3 (r5, newShaft.transform.localRotation.eulerAngles.y, newShaft.transform.localRotation.eulerAngles.z);	
+							float spreadUp = UnityEngine.Random.Range(-UpSpread + (UpAngle/2), UpSpread + (UpAngle/2));
+							newShaft.transform.localEulerAngles = new Vector3 (spreadUp, newShaft.transform.localRotation.eulerAngles.y, newShaft.transform.localRotation.eulerAngles.z);	
 						}
 						
 		
@@ -269,22 +269,22 @@ public class LightShaftGenerator : MonoBehaviour
 						// Smooth then only changes roll.
 						if (RandomWidthAngle == true)
 						{
-							float r1 = UnityEngine.Random.rotation.eulerAngles.y;
-							newShaft.transform.localEulerAngles = new Vector3(newShaft.transform.localRotation.eulerAngles.x, r1, newShaft.transform.localRotation.eulerAngles.z);
+							float randomWidth = UnityEngine.Random.rotation.eulerAngles.y;
+							newShaft.transform.localEulerAngles = new Vector3(newShaft.transform.localRotation.eulerAngles.x, randomWidth, newShaft.transform.localRotation.eulerAngles.z);
 						}
 						
 						if (RandomUpAngle == true)
 						{
-							float r2 = UnityEngine.Random.rotation.eulerAngles.x;
-							newShaft.transform.localEulerAngles = new Vector3(r2, newShaft.transform.localRotation.eulerAngles.y, newShaft.transform.localRotation.eulerAngles.z);
+							float randomUp = UnityEngine.Random.rotation.eulerAngles.x;
+							newShaft.transform.localEulerAngles = new Vector3(randomUp, newShaft.transform.localRotation.eulerAngles.y, newShaft.transform.localRotation.eulerAngles.z);
 						}
 
 						if (Smooth == true)
 						{
 							// Rotate the shaft
 
-							float r3 = UnityEngine.Random.rotation.eulerAngles.z;
-							newShaft.transform.localEulerAngles = new Vector3(newShaft.transform.localRotation.eulerAngles.x, newShaft.transform.localRotation.eulerAngles.y, r3);							
+							float randomRoll = UnityEngine.Random.rotation.eulerAngles.z;
+							newShaft.transform.localEulerAngles = new Vector3(newShaft.transform.localRotation.eulerAngles.x, newShaft.transform.localRotation.eulerAngles.y, randomRoll);							
 						}
 						
 						// Sets the scale
@@ -321,7 +321,7 @@ public class LightShaftGenerator : MonoBehaviour
 								{
 									// In linear space the intensity is divided by 2: 0.06 becomes
 									// 0.03.
-									newShaft.transform.GetComponent<Renderer>().material.SetFloat("_Intensity", ShaftIntensity/lnrSpcAjdust);
+									newShaft.transform.GetComponent<Renderer>().material.SetFloat("_Intensity", ShaftIntensity/linearSpaceAdjust);
 								}
 								else
 								{
@@ -337,7 +337,7 @@ public class LightShaftGenerator : MonoBehaviour
 								newShaft.transform.GetComponent<Renderer>().sharedMaterial = LightShaftMaterial;						
 								if (linearSpace)
 								{
-									newShaft.transform.GetComponent<Renderer>().sharedMaterial.SetFloat("_Intensity", ShaftIntensity/lnrSpcAjdust);
+									newShaft.transform.GetComponent<Renderer>().sharedMaterial.SetFloat("_Intensity", ShaftIntensity/linearSpaceAdjust);
 								}
 								else
 								{
@@ -479,7 +479,7 @@ public class LightShaftGenerator : MonoBehaviour
 			Parent.transform.parent = transform;
 			Parent.transform.position = transform.position;
 	
-			Vector3[] h = mesh.vertices;
+			Vector3[] vertices = mesh.vertices;
 
 			// One shaft at every vertex; a mesh with no vertices creates none.
 			for(int n = 0; n < mesh.vertexCount; n++)
@@ -487,7 +487,7 @@ public class LightShaftGenerator : MonoBehaviour
 				// Negating the offset twice gives the parent position plus the scaled vertex:
 				// parent (1, 0, 0), vertex (0, 2, 0) and scale 2 give (1, 4, 0). The generator's
 				// rotation is not applied to the vertex.
-				Vector3 offset = new Vector3(-Parent.transform.position.x - h[n].x * MeshScale, -Parent.transform.position.y - h[n].y * MeshScale, -Parent.transform.position.z - h[n].z * MeshScale);
+				Vector3 offset = new Vector3(-Parent.transform.position.x - vertices[n].x * MeshScale, -Parent.transform.position.y - vertices[n].y * MeshScale, -Parent.transform.position.z - vertices[n].z * MeshScale);
 	
 				GameObject newShaft = (GameObject) Instantiate(LightShaftMesh, -offset, Quaternion.identity);
 				// The vertex index is used as the name, so names are unique within one cast.
@@ -497,28 +497,28 @@ public class LightShaftGenerator : MonoBehaviour
 	
 				if (OutwardCast == true)
 				{
-					float r = UnityEngine.Random.rotation.eulerAngles.x;
-					newShaft.transform.localEulerAngles = new Vector3(r, newShaft.transform.localRotation.eulerAngles.y, newShaft.transform.localRotation.eulerAngles.z);
+					float randomUp = UnityEngine.Random.rotation.eulerAngles.x;
+					newShaft.transform.localEulerAngles = new Vector3(randomUp, newShaft.transform.localRotation.eulerAngles.y, newShaft.transform.localRotation.eulerAngles.z);
 					
-					float s= UnityEngine.Random.rotation.eulerAngles.y;
-					newShaft.transform.localEulerAngles = new Vector3(newShaft.transform.localRotation.eulerAngles.x, s, newShaft.transform.localRotation.eulerAngles.z);
+					float randomWidth = UnityEngine.Random.rotation.eulerAngles.y;
+					newShaft.transform.localEulerAngles = new Vector3(newShaft.transform.localRotation.eulerAngles.x, randomWidth, newShaft.transform.localRotation.eulerAngles.z);
 				}
 	
 				if (BackCast == true) //Roughly Alligns mestool to medium with either ceiling or floor
 				{
-					float j = Parent.transform.rotation.x;
+					float parentRotationX = Parent.transform.rotation.x;
 					// These write raw quaternion components without normalising them.
-					newShaft.transform.rotation = new Quaternion(j, newShaft.transform.rotation.y, newShaft.transform.rotation.z, newShaft.transform.rotation.w);
+					newShaft.transform.rotation = new Quaternion(parentRotationX, newShaft.transform.rotation.y, newShaft.transform.rotation.z, newShaft.transform.rotation.w);
 					
-					float k = (Parent.transform.rotation.y);
-					newShaft.transform.rotation = new Quaternion(newShaft.transform.rotation.x, k, newShaft.transform.rotation.z, newShaft.transform.rotation.w);			
+					float parentRotationY = Parent.transform.rotation.y;
+					newShaft.transform.rotation = new Quaternion(newShaft.transform.rotation.x, parentRotationY, newShaft.transform.rotation.z, newShaft.transform.rotation.w);			
 				}
 	
 				if (SideCast == true) //Alligns mestool to medium depending on angle to mesh
 				{
 					// The target is the shaft's position mirrored through the parent, so the shaft
 					// aims through the mesh centre.
-					newShaft.transform.LookAt(Parent.transform.position - h[n] * MeshScale);
+					newShaft.transform.LookAt(Parent.transform.position - vertices[n] * MeshScale);
 				}
 	
 				// This only logs; the loop still creates the shaft with the rotation it has so
@@ -530,14 +530,14 @@ public class LightShaftGenerator : MonoBehaviour
 	
 				if (RandomWidthAngle == true && OutwardCast == false)
 				{
-					float r1 = UnityEngine.Random.rotation.eulerAngles.y;
-					newShaft.transform.localEulerAngles = new Vector3(newShaft.transform.localRotation.eulerAngles.x, r1, newShaft.transform.localRotation.eulerAngles.z);
+					float randomWidth = UnityEngine.Random.rotation.eulerAngles.y;
+					newShaft.transform.localEulerAngles = new Vector3(newShaft.transform.localRotation.eulerAngles.x, randomWidth, newShaft.transform.localRotation.eulerAngles.z);
 				}
 				
 				if (RandomUpAngle == true && OutwardCast == false)
 				{
-					float r2 = UnityEngine.Random.rotation.eulerAngles.x;
-					newShaft.transform.localEulerAngles = new Vector3(r2, newShaft.transform.localRotation.eulerAngles.y, newShaft.transform.localRotation.eulerAngles.z);
+					float randomUp = UnityEngine.Random.rotation.eulerAngles.x;
+					newShaft.transform.localEulerAngles = new Vector3(randomUp, newShaft.transform.localRotation.eulerAngles.y, newShaft.transform.localRotation.eulerAngles.z);
 				}
 				
 				// When RandomUpAngle is on this block is skipped, so neither UpSpread nor
@@ -551,19 +551,19 @@ public class LightShaftGenerator : MonoBehaviour
 					newShaft.transform.localEulerAngles = new Vector3(newShaft.transform.localRotation.eulerAngles.x, WidthAngle, newShaft.transform.localRotation.eulerAngles.z);
 	
 					// Set WidthSpread random
-					float r4 = UnityEngine.Random.Range(-WidthSpread + (WidthAngle/2), WidthSpread + (WidthAngle/2));
-					newShaft.transform.localEulerAngles = new Vector3(newShaft.transform.localRotation.eulerAngles.x, r4, newShaft.transform.localRotation.eulerAngles.z);
+					float spreadWidth = UnityEngine.Random.Range(-WidthSpread + (WidthAngle/2), WidthSpread + (WidthAngle/2));
+					newShaft.transform.localEulerAngles = new Vector3(newShaft.transform.localRotation.eulerAngles.x, spreadWidth, newShaft.transform.localRotation.eulerAngles.z);
 					
 					// Set UpSpread random
-					float r5 = UnityEngine.Random.Range(-UpSpread + (UpAngle/2), UpSpread + (UpAngle/2));
-					newShaft.transform.localEulerAngles = new Vector3(r5, newShaft.transform.localRotation.eulerAngles.y, newShaft.transform.localRotation.eulerAngles.z);					
+					float spreadUp = UnityEngine.Random.Range(-UpSpread + (UpAngle/2), UpSpread + (UpAngle/2));
+					newShaft.transform.localEulerAngles = new Vector3(spreadUp, newShaft.transform.localRotation.eulerAngles.y, newShaft.transform.localRotation.eulerAngles.z);					
 				}
 	
 				if (Smooth == true)
 				{
 					// Rotate the shaft
-					float r3 = UnityEngine.Random.rotation.eulerAngles.z;
-					newShaft.transform.localEulerAngles = new Vector3  (newShaft.transform.localRotation.eulerAngles.x, newShaft.transform.localRotation.eulerAngles.y, r3);					
+					float randomRoll = UnityEngine.Random.rotation.eulerAngles.z;
+					newShaft.transform.localEulerAngles = new Vector3  (newShaft.transform.localRotation.eulerAngles.x, newShaft.transform.localRotation.eulerAngles.y, randomRoll);					
 				}
 	
 				
@@ -596,7 +596,7 @@ public class LightShaftGenerator : MonoBehaviour
 				newShaft.transform.GetComponent<Renderer>().material = LightShaftMaterial;						
 				if (linearSpace)
 				{
-					newShaft.transform.GetComponent<Renderer>().material.SetFloat("_Intensity", ShaftIntensity/lnrSpcAjdust);
+					newShaft.transform.GetComponent<Renderer>().material.SetFloat("_Intensity", ShaftIntensity/linearSpaceAdjust);
 				}
 				else
 				{
@@ -612,7 +612,7 @@ public class LightShaftGenerator : MonoBehaviour
 				newShaft.transform.GetComponent<Renderer>().sharedMaterial = LightShaftMaterial;						
 				if (linearSpace)
 				{
-					newShaft.transform.GetComponent<Renderer>().sharedMaterial.SetFloat("_Intensity", ShaftIntensity/lnrSpcAjdust);
+					newShaft.transform.GetComponent<Renderer>().sharedMaterial.SetFloat("_Intensity", ShaftIntensity/linearSpaceAdjust);
 				}
 				else
 				{
