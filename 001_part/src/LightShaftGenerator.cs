@@ -232,7 +232,7 @@ public class LightShaftGenerator : MonoBehaviour
 				{
 					for (int x = 0; x < ShaftRow.x; x++)
 					{
-						GameObject newShaft = (GameObject) Instantiate(LightShaftMesh, transform.position, Quaternion.identity);
+						GameObject newShaft = Instantiate(LightShaftMesh, transform.position, Quaternion.identity);
 						
 						// Grid offsets are index times spacing from the generator origin: with
 						// ShaftSpace.x 0.1 and x = 4 the shaft lands 0.4 units along x.
@@ -294,23 +294,23 @@ public class LightShaftGenerator : MonoBehaviour
 
 							//Sets the script settings
 							newShaft.AddComponent<LightShaftScaling>();
-							(newShaft.GetComponent(typeof(LightShaftScaling )) as LightShaftScaling).MaxDistance = MaxCastDistance;
-							(newShaft.GetComponent(typeof(LightShaftScaling )) as LightShaftScaling).LightSource = LightSource;
-							(newShaft.GetComponent(typeof(LightShaftScaling )) as LightShaftScaling).SourceRange = SourceRange;
-							(newShaft.GetComponent(typeof(LightShaftScaling )) as LightShaftScaling).SampleColor = SampleColor;
-							(newShaft.GetComponent(typeof(LightShaftScaling )) as LightShaftScaling).SampleDistance = SampleDistance;
-							(newShaft.GetComponent(typeof(LightShaftScaling )) as LightShaftScaling).StaticSample = StaticSample;
-							(newShaft.GetComponent(typeof(LightShaftScaling )) as LightShaftScaling).enableFading = enableFading;
+							newShaft.GetComponent<LightShaftScaling>().MaxDistance = MaxCastDistance;
+							newShaft.GetComponent<LightShaftScaling>().LightSource = LightSource;
+							newShaft.GetComponent<LightShaftScaling>().SourceRange = SourceRange;
+							newShaft.GetComponent<LightShaftScaling>().SampleColor = SampleColor;
+							newShaft.GetComponent<LightShaftScaling>().SampleDistance = SampleDistance;
+							newShaft.GetComponent<LightShaftScaling>().StaticSample = StaticSample;
+							newShaft.GetComponent<LightShaftScaling>().enableFading = enableFading;
 							if (playerPosition != null)
 							{
-							(newShaft.GetComponent(typeof(LightShaftScaling )) as LightShaftScaling).playerPosition = playerPosition;
-							(newShaft.GetComponent(typeof(LightShaftScaling )) as LightShaftScaling).fadeDistance = fadeDistance;
+							newShaft.GetComponent<LightShaftScaling>().playerPosition = playerPosition;
+							newShaft.GetComponent<LightShaftScaling>().fadeDistance = fadeDistance;
 							}
-							(newShaft.GetComponent(typeof(LightShaftScaling )) as LightShaftScaling).StaticLightShafts = StaticLightShafts;
-							(newShaft.GetComponent(typeof(LightShaftScaling )) as LightShaftScaling).billBoardOn = billBoardOn;
-							(newShaft.GetComponent(typeof(LightShaftScaling )) as LightShaftScaling).inverseBillboard = inverseBillboard;
-							(newShaft.GetComponent(typeof(LightShaftScaling )) as LightShaftScaling).offset = offset;
-							(newShaft.GetComponent(typeof(LightShaftScaling )) as LightShaftScaling).hitLayer = hitLayer;
+							newShaft.GetComponent<LightShaftScaling>().StaticLightShafts = StaticLightShafts;
+							newShaft.GetComponent<LightShaftScaling>().billBoardOn = billBoardOn;
+							newShaft.GetComponent<LightShaftScaling>().inverseBillboard = inverseBillboard;
+							newShaft.GetComponent<LightShaftScaling>().offset = offset;
+							newShaft.GetComponent<LightShaftScaling>().hitLayer = hitLayer;
 							// Non-mobile mode gives each renderer its own material instance, so
 							// every shaft carries its own settings. Mobile mode writes to the one
 							// shared asset, so the last write applies to all shafts that use it.
@@ -489,7 +489,7 @@ public class LightShaftGenerator : MonoBehaviour
 				// rotation is not applied to the vertex.
 				Vector3 offset = new Vector3(-Parent.transform.position.x - vertices[n].x * MeshScale, -Parent.transform.position.y - vertices[n].y * MeshScale, -Parent.transform.position.z - vertices[n].z * MeshScale);
 	
-				GameObject newShaft = (GameObject) Instantiate(LightShaftMesh, -offset, Quaternion.identity);
+				GameObject newShaft = Instantiate(LightShaftMesh, -offset, Quaternion.identity);
 				// The vertex index is used as the name, so names are unique within one cast.
 				newShaft.name = n.ToString();
 	
@@ -574,23 +574,23 @@ public class LightShaftGenerator : MonoBehaviour
 	
 				//Sets the script settings
 				newShaft.AddComponent<LightShaftScaling>();
-				(newShaft.GetComponent(typeof(LightShaftScaling )) as LightShaftScaling).MaxDistance = MaxCastDistance;
-				(newShaft.GetComponent(typeof(LightShaftScaling )) as LightShaftScaling).LightSource = LightSource;
-				(newShaft.GetComponent(typeof(LightShaftScaling )) as LightShaftScaling).SourceRange = SourceRange;
-				(newShaft.GetComponent(typeof(LightShaftScaling )) as LightShaftScaling).SampleColor = SampleColor;
-				(newShaft.GetComponent(typeof(LightShaftScaling )) as LightShaftScaling).SampleDistance = SampleDistance;
-				(newShaft.GetComponent(typeof(LightShaftScaling )) as LightShaftScaling).StaticSample = StaticSample;
-				(newShaft.GetComponent(typeof(LightShaftScaling )) as LightShaftScaling).enableFading = enableFading;
+				newShaft.GetComponent<LightShaftScaling>().MaxDistance = MaxCastDistance;
+				newShaft.GetComponent<LightShaftScaling>().LightSource = LightSource;
+				newShaft.GetComponent<LightShaftScaling>().SourceRange = SourceRange;
+				newShaft.GetComponent<LightShaftScaling>().SampleColor = SampleColor;
+				newShaft.GetComponent<LightShaftScaling>().SampleDistance = SampleDistance;
+				newShaft.GetComponent<LightShaftScaling>().StaticSample = StaticSample;
+				newShaft.GetComponent<LightShaftScaling>().enableFading = enableFading;
 				if (playerPosition != null)
 				{
-				(newShaft.GetComponent(typeof(LightShaftScaling )) as LightShaftScaling).playerPosition = playerPosition;
-				(newShaft.GetComponent(typeof(LightShaftScaling )) as LightShaftScaling).fadeDistance = fadeDistance;
+				newShaft.GetComponent<LightShaftScaling>().playerPosition = playerPosition;
+				newShaft.GetComponent<LightShaftScaling>().fadeDistance = fadeDistance;
 				}
-				(newShaft.GetComponent(typeof(LightShaftScaling )) as LightShaftScaling).StaticLightShafts = StaticLightShafts;
-				(newShaft.GetComponent(typeof(LightShaftScaling )) as LightShaftScaling).billBoardOn = billBoardOn;
-				(newShaft.GetComponent(typeof(LightShaftScaling )) as LightShaftScaling).inverseBillboard = inverseBillboard;
-				(newShaft.GetComponent(typeof(LightShaftScaling )) as LightShaftScaling).offset = this.offset;
-				(newShaft.GetComponent(typeof(LightShaftScaling )) as LightShaftScaling).hitLayer = hitLayer;
+				newShaft.GetComponent<LightShaftScaling>().StaticLightShafts = StaticLightShafts;
+				newShaft.GetComponent<LightShaftScaling>().billBoardOn = billBoardOn;
+				newShaft.GetComponent<LightShaftScaling>().inverseBillboard = inverseBillboard;
+				newShaft.GetComponent<LightShaftScaling>().offset = this.offset;
+				newShaft.GetComponent<LightShaftScaling>().hitLayer = hitLayer;
 				if (mobile == false){
 				
 				newShaft.transform.GetComponent<Renderer>().material = LightShaftMaterial;						

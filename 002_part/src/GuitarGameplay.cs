@@ -1342,7 +1342,7 @@ public class GuitarGameplay : MonoBehaviour {
 	
 	protected GameObject InstantiateNoteFromPrefab(int stringIndex) 
 	{
-		GameObject newGameObject = Instantiate(NotePrefab, GetStartPosition(stringIndex), Quaternion.identity) as GameObject;
+		GameObject newGameObject = Instantiate(NotePrefab, GetStartPosition(stringIndex), Quaternion.identity);
 		
 		// Set the color.
 		newGameObject.GetComponent<Renderer>().material.color = Colors[stringIndex];
