@@ -452,10 +452,9 @@ public class LightShaftGenerator : MonoBehaviour
 
 	public virtual void MeshCast()
 	{
-		bool myBool = true;
 		// Unlike CastSystem, mesh mode turns off only SampleColor when in mobile mode; fading
 		// stays as set.
-		if (mobile == true && SampleColor == myBool)
+		if (mobile == true && SampleColor == true)
 		{
 			SampleColor = false;
 			Debug.Log("You can not use real-time color sampling when SharedMaterial/Mobile mode is active. SampleColor is automatically turned off");
@@ -661,8 +660,7 @@ public class LightShaftGenerator : MonoBehaviour
      // match layer indices.
      for(int i = 0; i <= 31; i++)
       	{
-		    var layerN = LayerMask.LayerToName(i);
-		 	layers.Add(layerN);
+		 	layers.Add(LayerMask.LayerToName(i));
       	}
      return layers;
    } 

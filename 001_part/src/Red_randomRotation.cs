@@ -15,9 +15,9 @@ public class Red_randomRotation : MonoBehaviour
 	public virtual void Start(){
 		
 		// Each angle falls within plus or minus its max; X and Z default to 0, so only yaw varies.
-		float rotX = Random.Range(-(rotationMaxX), rotationMaxX);
-		float rotY = Random.Range(-(rotationMaxY), rotationMaxY);
-		float rotZ = Random.Range(-(rotationMaxZ), rotationMaxZ);
+		float rotX = Random.Range(-rotationMaxX, rotationMaxX);
+		float rotY = Random.Range(-rotationMaxY, rotationMaxY);
+		float rotZ = Random.Range(-rotationMaxZ, rotationMaxZ);
 		
 		this.transform.Rotate(rotX, rotY, rotZ);
 	}

@@ -18,11 +18,9 @@ public class Red_rotateThis : MonoBehaviour
 	
 	public virtual void Update(){
  		
-		bool isLocal = true;	
-		
 		// Speeds are degrees per second, so the default 90 on X gives a quarter turn each second
 		// about local axes.
-		if(local == isLocal)
+		if(local)
 			transform.Rotate(new Vector3(rotationSpeedX, rotationSpeedY, rotationSpeedZ) * Time.deltaTime);
 
 		if(!local)

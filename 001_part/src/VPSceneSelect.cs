@@ -11,9 +11,7 @@ public class VPSceneSelect : MonoBehaviour
 	{
 		// -1 selects no button, so nothing loads until one is clicked.
 		VPselGridInt = -1;
-		string[] localVPselStrings = {"1", "2", "3", "4", "5", "6", "7", "8", "9", "10", "11"};
-
-		VPselStrings = localVPselStrings;
+		VPselStrings = new string[] {"1", "2", "3", "4", "5", "6", "7", "8", "9", "10", "11"};
 	}
 	
 	public virtual void OnGUI(){
