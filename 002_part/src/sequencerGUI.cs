@@ -204,7 +204,7 @@ public class sequencerGUI : MonoBehaviour {
 		// draw the box itself
 		GUI.Box(new Rect(xOffset,yOffset,xOrigin,yOrigin), string.Empty);
 		GUI.Label(new Rect(xOffset+10,yOffset+5,xOrigin-20,22),("Click to listen and select. Then 'Ok' to asign to compass."));
-		musicDatabase tempDB = musicDatabase.Instance;;
+		musicDatabase tempDB = musicDatabase.Instance;
 		// The extra slot is the "Empty" button at position 0. Sample buttons therefore start at
 		// trackBtn 1.
 		int compSamples = tempDB.numSamplesInTrack(trackIndex) + 1;			// plus empty
