@@ -3,7 +3,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
-/// <summary>Part 002's gameplay (jobs 16 to 18), through the example's game scene.</summary>
+/// <summary>Part 002's gameplay, through the example's game scene.</summary>
 /// <remarks>
 /// The scene's charts run at 60 BPM and the song starts 1 s (frame 61) after the scene, so at frame
 /// N the beat is (N - 61) / 60, and a note of beat T sits mid hit zone at frame 60 T + 1, that is

@@ -22,7 +22,7 @@ public class MenuTests
 	static string Saved(string key, string value) => "string\t" + key + "\t" + value;
 	static string Coins(int n) => "int\t_Coins\t" + n;
 
-	// ---- the jobs ----
+	// ---- what a player does in the menu ----
 
 	[Fact]
 	public void FirstStartShowsFiftyCoinsAndFallsBackFromAnUnboughtAkaneToEri()
@@ -128,7 +128,7 @@ public class MenuTests
 		Assert.DoesNotContain("[quality]", Scene.Play("menu", "set Menu QualityControl.qualitySet true", "frames 3"));
 	}
 
-	// ---- the rules they rest on ----
+	// ---- the rules those rest on ----
 
 	[Fact]
 	public void ABoughtCharacterIsRestoredWithHerSavedOutfit()

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
-/// <summary>The music sequencer (job 19), through the example's sequencer scene: 3 tracks, 4 compasses of 1 s.</summary>
+/// <summary>The music sequencer, through the example's sequencer scene: 3 tracks, 4 compasses of 1 s.</summary>
 public class SequencerTests
 {
 	/// <summary>The dsp times at which the source started the clip, from the `[audio]` lines.</summary>
