@@ -180,30 +180,30 @@ public class sequencerGUI : MonoBehaviour {
 	private void showAlertBox() {
 		// draw the box itself
 		showAlert = true;
-		int xOrigin = 270;
-		int yOrigin = 120;
-		int xOffset = (Screen.width - xOrigin)/2;
-		int yOffset = (Screen.height -yOrigin)/2;
+		int boxWidth = 270;
+		int boxHeight = 120;
+		int xOffset = (Screen.width - boxWidth)/2;
+		int yOffset = (Screen.height -boxHeight)/2;
 		
-		GUI.Box(new Rect(xOffset,yOffset,xOrigin,yOrigin), string.Empty);
-		GUI.Label(new Rect(xOffset+10,yOffset+10,xOrigin-20,20),alertText) ;
+		GUI.Box(new Rect(xOffset,yOffset,boxWidth,boxHeight), string.Empty);
+		GUI.Label(new Rect(xOffset+10,yOffset+10,boxWidth-20,20),alertText) ;
 		
 		if (GUI.Button(new Rect(xOffset+70, yOffset+50, 130, 30), "Ok")) { showAlert = false; }
 	}
 
 	private void showSampleSelection () {
 		selectTrack = true;
-		int xOrigin = 400;
-		int yOrigin = 230;
-		int xOffset = (Screen.width - xOrigin)/2;
-		int yOffset = (Screen.height -yOrigin)/2;
+		int boxWidth = 400;
+		int boxHeight = 230;
+		int xOffset = (Screen.width - boxWidth)/2;
+		int yOffset = (Screen.height -boxHeight)/2;
 		int buttonWidth = 120;
 		// This splits the leftover width into three equal gaps, e.g. (400 - 2*120)/3 = 53 pixels.
-		int buttonSpacing = (xOrigin - 2*buttonWidth)/3;	// ok & cancel buttons
+		int buttonSpacing = (boxWidth - 2*buttonWidth)/3;	// ok & cancel buttons
 
 		// draw the box itself
-		GUI.Box(new Rect(xOffset,yOffset,xOrigin,yOrigin), string.Empty);
-		GUI.Label(new Rect(xOffset+10,yOffset+5,xOrigin-20,22),("Click to listen and select. Then 'Ok' to asign to compass."));
+		GUI.Box(new Rect(xOffset,yOffset,boxWidth,boxHeight), string.Empty);
+		GUI.Label(new Rect(xOffset+10,yOffset+5,boxWidth-20,22),("Click to listen and select. Then 'Ok' to asign to compass."));
 		musicDatabase tempDB = musicDatabase.Instance;
 		// The extra slot is the "Empty" button at position 0. Sample buttons therefore start at
 		// trackBtn 1.
@@ -211,8 +211,8 @@ public class sequencerGUI : MonoBehaviour {
 		int scrollWidth = celPadding + compSamples * celWidth;	// # samples and blank clip
 		int scrollHeight = celPadding + celHeight;
 
-		int rectWidth = Mathf.Min (xOrigin - 20, scrollWidth + 20);
-		int rectHeight = Mathf.Min (yOrigin - 20, scrollHeight + 20);
+		int rectWidth = Mathf.Min (boxWidth - 20, scrollWidth + 20);
+		int rectHeight = Mathf.Min (boxHeight - 20, scrollHeight + 20);
 
 		int xScrOrigin = xOffset + 10;
 		int yScrOrigin = yOffset + 35;
@@ -237,11 +237,11 @@ public class sequencerGUI : MonoBehaviour {
 				trackBtn++;
 		}}
 		GUI.EndScrollView();
-		GUI.Label(new Rect(xOffset+10,yScrOrigin+rectHeight+15,xOrigin-20,22),("Currently selected sample: "+selectedSample.itemName));
+		GUI.Label(new Rect(xOffset+10,yScrOrigin+rectHeight+15,boxWidth-20,22),("Currently selected sample: "+selectedSample.itemName));
 
-		copyToAllTracks = GUI.Toggle(new Rect(xOffset+10,yScrOrigin+rectHeight+45,xOrigin-20,22),copyToAllTracks,"Copy to ALL compass in the track");
+		copyToAllTracks = GUI.Toggle(new Rect(xOffset+10,yScrOrigin+rectHeight+45,boxWidth-20,22),copyToAllTracks,"Copy to ALL compass in the track");
 
-		if (GUI.Button(new Rect(xOffset+buttonSpacing, yOffset+yOrigin-50, buttonWidth, 30), "Ok")) { 
+		if (GUI.Button(new Rect(xOffset+buttonSpacing, yOffset+boxHeight-50, buttonWidth, 30), "Ok")) { 
 			if (tester.isPlaying) {tester.Stop();}
 			// Overwrites every compass of this track, including ones already filled.
 			if (copyToAllTracks) {
@@ -254,7 +254,7 @@ public class sequencerGUI : MonoBehaviour {
 			}
 			selectTrack = false; 
 		}
-		if (GUI.Button(new Rect(xOffset+buttonWidth+2*buttonSpacing, yOffset+yOrigin-50, buttonWidth, 30), "Cancel")) { 
+		if (GUI.Button(new Rect(xOffset+buttonWidth+2*buttonSpacing, yOffset+boxHeight-50, buttonWidth, 30), "Cancel")) { 
 			if (tester.isPlaying) {tester.Stop();}
 			selectTrack = false; 
 		}
