@@ -1242,12 +1242,10 @@ public class GuitarGameplay : MonoBehaviour {
 	/// <returns>true if in the hit zone, false otherwise.</returns>
 	protected bool IsInHitZone(GameObject note)
 	{
-		Vector3 positionBuffer = note.transform.position;
-		
 		// Both bounds are strict. With the position formula in UpdateNotePosition, z = 2.4 is 1.22
 		// beats before note.Time and z = 0.95 is 0.785 beats before it, so a press counts only in
 		// that window of about 0.43 beats.
-		return positionBuffer.z < GetHitZoneBeginning() && note.transform.position.z > GetHitZoneEnd();
+		return note.transform.position.z < GetHitZoneBeginning() && note.transform.position.z > GetHitZoneEnd();
 	}
 	
 	/// <summary>
